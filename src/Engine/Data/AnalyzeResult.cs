@@ -1,0 +1,16 @@
+namespace edax_analyzer.Engine.Data
+{
+    public class AnalyzeResult
+    {
+        public int MoveCount;
+        /// <summary>
+        /// The third index is the ply, 0..59; values are 0 empty, 1 black, 2 white.
+        /// </summary>
+        public int[,,] Cells = new int[8, 8, 60];
+        /// <summary>
+        /// 999 marks no score.
+        /// </summary>
+        public System.Int16[,,] Cells2 = new System.Int16[8, 8, 60];
+        public System.Collections.Generic.List<System.Collections.Generic.List<CandidateMove>> Candidates = new System.Collections.Generic.List<System.Collections.Generic.List<CandidateMove>>();
+    }
+}

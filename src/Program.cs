@@ -28,7 +28,9 @@ namespace edax_analyzer
             Application.EnableVisualStyles();
             // Must run before any window is created, so it stays ahead of Application.Run.
             Application.SetCompatibleTextRenderingDefault(false);
+#if !NETFRAMEWORK
             Application.SetHighDpiMode(HighDpiMode.SystemAware);
+#endif
         }
     }
 }

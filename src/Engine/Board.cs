@@ -32,9 +32,9 @@ namespace edax_analyzer.Engine
             // 黒・白の初期駒
             ulong black = 0;
             ulong white = 0;
-            // With bit = y*8+x, black is on (3,3) and (4,4), and white is on (3,4) and (4,3).
-            black |= 1UL << 36; black |= 1UL << 27;
-            white |= 1UL << 35; white |= 1UL << 28;
+            // With bit = y*8+x, black is on (4,3) and (3,4), and white is on (3,3) and (4,4).
+            black |= 1UL << 35; black |= 1UL << 28;
+            white |= 1UL << 36; white |= 1UL << 27;
 
             return new Board(black, white, blackToMove: true);
         }

@@ -1,0 +1,36 @@
+using edax_analyzer.Engine;
+using edax_analyzer.UIboardChanger;
+using System;
+using Xunit;
+
+namespace edax_analyzer.Tests
+{
+    public class EngineTests
+    {
+        [Fact]
+        public void BoardKeyAndCoordinateConversions()
+        {
+            var key = new BoardKey(0x0000000810000000, 0x0000001008000000, false);
+            var back = BoardKey.Parse(key.ToString());
+            Assert.Equal(key.Black, back.Black);
+            Assert.Equal(key.White, back.White);
+            Assert.False(back.BlackToMove);
+            Assert.Throws<FormatException>(() => BoardKey.Parse("B:0"));
+
+            // f5 = (5, 4) = bit 37
+            Assert.Equal(37, UiToBoard.ToBitIndex(5, 4));
+            Assert.Equal(1UL << 37, UiToBoard.ToBit(5, 4));
+            Assert.True(BoardToUi.FromBit(1UL << 37, out int x, out int y));
+            Assert.Equal((5, 4), (x, y));
+            Assert.False(BoardToUi.FromBit(3UL, out x, out y));
+            Assert.Equal((-1, -1), (x, y));
+            Assert.Equal(1UL << 37, BitBoardUtils.SquareToBitXY(5, 4));
+            Assert.Equal(1UL << 37, BitBoardUtils.SquareToBit(4, 5));
+            BitBoardUtils.BitToXY(37, out x, out y);
+            Assert.Equal((5, 4), (x, y));
+            Assert.Equal(Board.CreateInitial().Black, BitBoardUtils.CellsToBitboard(Board.CreateInitial().ToCells(), 1));
+            Assert.True(BitBoardUtils.IsCorner(7, 0));
+            Assert.False(BitBoardUtils.IsCorner(7, 1));
+        }
+    }
+}

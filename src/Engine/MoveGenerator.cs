@@ -23,18 +23,18 @@ namespace edax_analyzer.Engine
             ulong moves = 0UL;
 
             {
-                ulong temp = opp & (me & 0xFEFEFEFEFEFEFEFE) << 1;      /*  右(東)方向  */
+                ulong temp = opp & (me & 0x7F7F7F7F7F7F7F7F) << 1;      /*  右(東)方向  */
                 // The seed plus five extensions covers runs of up to six opponent discs, the most
                 // that fit between two squares on an eight-square line.
                 for (int n = 0; n < 5; n++)
                 {
-                    temp |= opp & (temp & 0xFEFEFEFEFEFEFEFE) << 1;        /*  5 回繰り返し一気に展開                          */
+                    temp |= opp & (temp & 0x7F7F7F7F7F7F7F7F) << 1;        /*  5 回繰り返し一気に展開                          */
                 }
-                moves |= empty & (temp & 0xFEFEFEFEFEFEFEFE) << 1;        /*  打てるマスに着色  empty == 置ける盤面           */
+                moves |= empty & (temp & 0x7F7F7F7F7F7F7F7F) << 1;        /*  打てるマスに着色  empty == 置ける盤面           */
 
-                temp = opp & (me & 0x7F7F7F7F7F7F7F7F) >> 1;        /*  左(西)方向（省略）                          */
-                for (int n = 0; n < 5; n++) temp |= opp & (temp & 0x7F7F7F7F7F7F7F7F) >> 1;
-                moves |= empty & (temp & 0x7F7F7F7F7F7F7F7F) >> 1;
+                temp = opp & (me & 0xFEFEFEFEFEFEFEFE) >> 1;        /*  左(西)方向（省略）                          */
+                for (int n = 0; n < 5; n++) temp |= opp & (temp & 0xFEFEFEFEFEFEFEFE) >> 1;
+                moves |= empty & (temp & 0xFEFEFEFEFEFEFEFE) >> 1;
 
                 // Vertical shifts need no column mask: bits pushed past the first or last row fall
                 // off the 64-bit word.
@@ -46,21 +46,21 @@ namespace edax_analyzer.Engine
                 for (int n = 0; n < 5; n++) temp |= opp & temp >> 8;
                 moves |= empty & temp >> 8;
 
-                temp = opp & (me & 0xFEFEFEFEFEFEFEFE) << 9;        /*  右下(南東)方向（省略）                      */
-                for (int n = 0; n < 5; n++) temp |= opp & (temp & 0xFEFEFEFEFEFEFEFE) << 9;
-                moves |= empty & (temp & 0xFEFEFEFEFEFEFEFE) << 9;
+                temp = opp & (me & 0x7F7F7F7F7F7F7F7F) << 9;        /*  右下(南東)方向（省略）                      */
+                for (int n = 0; n < 5; n++) temp |= opp & (temp & 0x7F7F7F7F7F7F7F7F) << 9;
+                moves |= empty & (temp & 0x7F7F7F7F7F7F7F7F) << 9;
 
-                temp = opp & (me & 0x7F7F7F7F7F7F7F7F) << 7;        /*  左下(南西)方向（省略）                      */
-                for (int n = 0; n < 5; n++) temp |= opp & (temp & 0x7F7F7F7F7F7F7F7F) << 7;
-                moves |= empty & (temp & 0x7F7F7F7F7F7F7F7F) << 7;
+                temp = opp & (me & 0xFEFEFEFEFEFEFEFE) << 7;        /*  左下(南西)方向（省略）                      */
+                for (int n = 0; n < 5; n++) temp |= opp & (temp & 0xFEFEFEFEFEFEFEFE) << 7;
+                moves |= empty & (temp & 0xFEFEFEFEFEFEFEFE) << 7;
 
-                temp = opp & (me & 0xFEFEFEFEFEFEFEFE) >> 7;        /*  右上(北東)方向（省略）                      */
-                for (int n = 0; n < 5; n++) temp |= opp & (temp & 0xFEFEFEFEFEFEFEFE) >> 7;
-                moves |= empty & (temp & 0xFEFEFEFEFEFEFEFE) >> 7;
+                temp = opp & (me & 0x7F7F7F7F7F7F7F7F) >> 7;        /*  右上(北東)方向（省略）                      */
+                for (int n = 0; n < 5; n++) temp |= opp & (temp & 0x7F7F7F7F7F7F7F7F) >> 7;
+                moves |= empty & (temp & 0x7F7F7F7F7F7F7F7F) >> 7;
 
-                temp = opp & (me & 0x7F7F7F7F7F7F7F7F) >> 9;        /*  左上(北西)方向（省略）                      */
-                for (int n = 0; n < 5; n++) temp |= opp & (temp & 0x7F7F7F7F7F7F7F7F) >> 9;
-                moves |= empty & (temp & 0x7F7F7F7F7F7F7F7F) >> 9;
+                temp = opp & (me & 0xFEFEFEFEFEFEFEFE) >> 9;        /*  左上(北西)方向（省略）                      */
+                for (int n = 0; n < 5; n++) temp |= opp & (temp & 0xFEFEFEFEFEFEFEFE) >> 9;
+                moves |= empty & (temp & 0xFEFEFEFEFEFEFEFE) >> 9;
             }
             return moves;
         }

@@ -1,6 +1,7 @@
 using edax_analyzer.Engine;
 using edax_analyzer.UIboardChanger;
 using System;
+using System.Linq;
 using Xunit;
 
 namespace edax_analyzer.Tests
@@ -31,6 +32,33 @@ namespace edax_analyzer.Tests
             Assert.Equal(Board.CreateInitial().Black, BitBoardUtils.CellsToBitboard(Board.CreateInitial().ToCells(), 1));
             Assert.True(BitBoardUtils.IsCorner(7, 0));
             Assert.False(BitBoardUtils.IsCorner(7, 1));
+        }
+
+        [Fact]
+        public void GeneratorAgreesWithFlipCalculatorInRandomGames()
+        {
+            var rnd = new Random(1);
+            for (int game = 0; game < 20; game++)
+            {
+                var b = Board.CreateInitial();
+                while (true)
+                {
+                    ulong me = b.BlackToMove ? b.Black : b.White;
+                    ulong opp = b.BlackToMove ? b.White : b.Black;
+                    var legal = new System.Collections.Generic.List<ulong>();
+                    for (int i = 0; i < 64; i++)
+                        if (((me | opp) & 1UL << i) == 0 && FlipCalculator.ComputeFlips(me, opp, 1UL << i) != 0)
+                            legal.Add(1UL << i);
+                    Assert.Equal(legal.Aggregate(0UL, (a, m) => a | m), MoveGenerator.GenerateLegalMoves(me, opp));
+                    if (legal.Count > 0)
+                    {
+                        b = MoveApplier.ApplyMove(b, legal[rnd.Next(legal.Count)]);
+                        continue;
+                    }
+                    b.BlackToMove = !b.BlackToMove;
+                    if (!MoveGenerator.HasAnyLegalMove(b)) break;
+                }
+            }
         }
     }
 }

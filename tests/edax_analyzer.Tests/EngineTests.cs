@@ -1,6 +1,7 @@
 using edax_analyzer.Engine;
 using edax_analyzer.UIboardChanger;
 using System;
+using System.Threading.Tasks;
 using System.Linq;
 using Xunit;
 
@@ -59,6 +60,20 @@ namespace edax_analyzer.Tests
                     if (!MoveGenerator.HasAnyLegalMove(b)) break;
                 }
             }
+        }
+    
+        [Fact]
+        public async Task ReaderSkipsInvalidPairsAndScoresAMoveOutsideTheHints()
+        {
+            LegalMoveHelper.AnalyzeCancel = false;
+            // "zz" is skipped; c4 at ply 4 is not among the stand-in's five hints.
+            var result = await LegalMoveHelper.GetAnalyzeEdaxAsync("f5d6c3zzd3c4", 4, FormTests.Edax);
+            Assert.Equal(5, result.MoveCount);
+            Assert.Equal(1, result.Cells[2, 2, 3]); // c3 black
+            var c4 = result.Candidates[4].Single(c => c.X == 2 && c.Y == 3);
+            Assert.Empty(c4.PV);
+            Assert.NotEqual(999, c4.Score);
+            Assert.Equal(c4.Score, result.Cells2[2, 3, 4]);
         }
     }
 }

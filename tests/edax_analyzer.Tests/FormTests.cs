@@ -1,4 +1,8 @@
 using edax_analyzer.Engine;
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,7 +13,26 @@ namespace edax_analyzer.Tests
 {
     public class FormTests
     {
-        static string Text(Form form, string name) => form.Controls.Find(name, true)[0].Text;
+        // The engine's stand-in, copied beside the tests.
+        internal static readonly string Edax = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "edax.exe");
+
+        public FormTests()
+        {
+            // No message loop runs here, so awaits must not resume on a Windows Forms context.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
+
+        static Control Find(Form form, string name) => form.Controls.Find(name, true)[0];
+        static string Text(Form form, string name) => Find(form, name).Text;
+
+        static Form1 FormWithRecord(string kifu)
+        {
+            var form = new Form1();
+            Find(form, "txtKifu").Text = kifu;
+            Find(form, "txtEdaxPath").Text = Edax;
+            ((NumericUpDown)Find(form, "numLevel")).Value = 2;
+            return form;
+        }
 
         static void Click(Form1 form, int x, int y) =>
             form.panelBoard_MouseClick(null, new MouseEventArgs(MouseButtons.Left, 1, x * 50 + 25, y * 50 + 25, 0));
@@ -57,6 +80,53 @@ namespace edax_analyzer.Tests
 
             Click(form, 6, 7); // g8 takes white's last disc
             Assert.Equal("Black Win  黒 10 - 白 0", Text(form, "lblStatus"));
+        }
+    
+        [Fact]
+        public async Task AnalysisShowsEachPlyWithScoresAndLines()
+        {
+            string[] moves = { "f5", "d6", "c3", "d3", "c4", "f4" };
+            using var form = FormWithRecord(string.Concat(moves));
+            await form.AnalyzeAsync();
+
+            Assert.Equal("6 手を分析しました", Text(form, "lblStatus"));
+            Assert.Equal(7, form.engine.BoardHistory.Count);
+            var board = Board.CreateInitial();
+            for (int k = 0; k <= 6; k++)
+            {
+                var item = form.engine.BoardHistory[k];
+                Assert.Equal((board.Black, board.White), (item.Board.Black, item.Board.White));
+                if (k == 6) break;
+                var ps = form.game.Positions[k];
+                Assert.Equal(moves[k], $"{(char)('a' + ps.PlayedX)}{ps.PlayedY + 1}");
+                Assert.NotEmpty(ps.Moves);
+                foreach (var m in ps.Moves.Where(m => m.PV.Count > 0))
+                    Assert.Equal($"{(char)('a' + m.X)}{m.Y + 1}", m.PV[0]);
+                // The played move has its own score, shown on its square.
+                var played = ps.Moves.Single(m => m.X == ps.PlayedX && m.Y == ps.PlayedY);
+                Assert.NotEqual(999, played.Score);
+                Assert.Equal(played.Score, item.EvalCells[ps.PlayedX, ps.PlayedY]);
+                board = MoveApplier.ApplyMove(board, 1UL << (ps.PlayedY * 8 + ps.PlayedX));
+            }
+
+            ((TrackBar)Find(form, "trackBarPly")).Value = 1;
+            Assert.Equal(form.game.Positions[1].Moves.Count, ((ListBox)Find(form, "listCandidates")).Items.Count);
+        }
+
+        [Fact]
+        public async Task CancelKeepsThePliesAnalysedSoFar()
+        {
+            using var form = FormWithRecord("f5d6c3d3c4f4f6f3e6e7d7c5b6c6b5a6");
+            var analysis = form.AnalyzeAsync();
+            var deadline = DateTime.Now.AddSeconds(30);
+            while (!Text(form, "lblStatus").StartsWith("3 手目") && DateTime.Now < deadline) await Task.Delay(5);
+            form.btnCancel_Click(null, EventArgs.Empty);
+            await analysis;
+
+            int plies = form.engine.BoardHistory.Count - 1;
+            Assert.InRange(plies, 3, 15);
+            Assert.Equal($"{plies} 手を分析しました", Text(form, "lblStatus"));
+            Assert.Equal(plies + 1, form.game.Positions.Count);
         }
     }
 }

@@ -32,6 +32,8 @@ namespace edax_analyzer
             this.lblKifu = new System.Windows.Forms.Label();
             this.txtKifu = new System.Windows.Forms.TextBox();
             this.btnNew = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnOpen = new System.Windows.Forms.Button();
             this.lblEdax = new System.Windows.Forms.Label();
             this.txtEdaxPath = new System.Windows.Forms.TextBox();
             this.lblLevel = new System.Windows.Forms.Label();
@@ -143,6 +145,24 @@ namespace edax_analyzer
             this.btnNew.Text = "New";
             this.btnNew.Click += new System.EventHandler(this.btnNew_Click);
             // 
+            // btnSave
+            // 
+            this.btnSave.Location = new System.Drawing.Point(679, 140);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new System.Drawing.Size(80, 27);
+            this.btnSave.TabIndex = 7;
+            this.btnSave.Text = "Save";
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+            // 
+            // btnOpen
+            // 
+            this.btnOpen.Location = new System.Drawing.Point(764, 140);
+            this.btnOpen.Name = "btnOpen";
+            this.btnOpen.Size = new System.Drawing.Size(80, 27);
+            this.btnOpen.TabIndex = 8;
+            this.btnOpen.Text = "Open";
+            this.btnOpen.Click += new System.EventHandler(this.btnOpen_Click);
+            // 
             // lblStatus
             // 
             this.lblStatus.Location = new System.Drawing.Point(12, 420);
@@ -162,6 +182,8 @@ namespace edax_analyzer
             this.Controls.Add(this.btnAnalyze);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnNew);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.btnOpen);
             this.Controls.Add(this.trackBarPly);
             this.Controls.Add(this.listCandidates);
             this.Controls.Add(this.lblStatus);
@@ -185,6 +207,8 @@ namespace edax_analyzer
         private System.Windows.Forms.Button btnAnalyze;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnNew;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnOpen;
         private System.Windows.Forms.TrackBar trackBarPly;
         private System.Windows.Forms.ListBox listCandidates;
         private System.Windows.Forms.Label lblStatus;

@@ -3,7 +3,9 @@ using edax_analyzer.Engine.Data;
 using edax_analyzer.UIboardChanger;
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -72,6 +74,29 @@ namespace edax_analyzer
         internal void btnCancel_Click(object sender, EventArgs e)
         {
             LegalMoveHelper.AnalyzeCancel = true;
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            if (game == null) return;
+            using var dialog = new SaveFileDialog { Filter = "JSON|*.json" };
+            if (dialog.ShowDialog(this) == DialogResult.OK) SaveGame(dialog.FileName);
+        }
+
+        private void btnOpen_Click(object sender, EventArgs e)
+        {
+            using var dialog = new OpenFileDialog { Filter = "JSON|*.json" };
+            if (dialog.ShowDialog(this) == DialogResult.OK) OpenGame(dialog.FileName);
+        }
+
+        internal void SaveGame(string path)
+        {
+            File.WriteAllText(path, JsonSerializer.Serialize(game));
+        }
+
+        internal void OpenGame(string path)
+        {
+            LoadGame(JsonSerializer.Deserialize<Game>(File.ReadAllText(path)));
         }
 
         /// <summary>

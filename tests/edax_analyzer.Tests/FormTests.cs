@@ -128,5 +128,30 @@ namespace edax_analyzer.Tests
             Assert.Equal($"{plies} 手を分析しました", Text(form, "lblStatus"));
             Assert.Equal(plies + 1, form.game.Positions.Count);
         }
+    
+        [Fact]
+        public async Task SavedGameOpensTheSameInANewWindow()
+        {
+            using var form = FormWithRecord("f5d6c3d3c4");
+            await form.AnalyzeAsync();
+            string path = Path.GetTempFileName();
+            form.SaveGame(path);
+
+            using var opened = new Form1();
+            opened.OpenGame(path);
+            File.Delete(path);
+            Assert.Equal("f5d6c3d3c4", Text(opened, "txtKifu"));
+            Assert.Equal(form.engine.BoardHistory.Count, opened.engine.BoardHistory.Count);
+            for (int k = 0; k < form.engine.BoardHistory.Count; k++)
+            {
+                var (a, b) = (form.engine.BoardHistory[k], opened.engine.BoardHistory[k]);
+                Assert.Equal((a.Board.Black, a.Board.White, a.Board.BlackToMove), (b.Board.Black, b.Board.White, b.Board.BlackToMove));
+                Assert.Equal(a.EvalCells, b.EvalCells);
+                var (pa, pb) = (form.game.Positions[k], opened.game.Positions[k]);
+                Assert.Equal((pa.PlayedX, pa.PlayedY), (pb.PlayedX, pb.PlayedY));
+                Assert.Equal(pa.Moves.Select(m => string.Join(" ", m.PV) + m.Score), pb.Moves.Select(m => string.Join(" ", m.PV) + m.Score));
+                Assert.Equal(pa.PVs, pb.PVs);
+            }
+        }
     }
 }

@@ -119,7 +119,9 @@ namespace edax_analyzer.Tests
             using var form = FormWithRecord("f5d6c3d3c4f4f6f3e6e7d7c5b6c6b5a6");
             var analysis = form.AnalyzeAsync();
             var deadline = DateTime.Now.AddSeconds(30);
-            while (!Text(form, "lblStatus").StartsWith("3 手目") && DateTime.Now < deadline) await Task.Delay(5);
+            // Cancel once the status reports the third ply or a later one.
+            while (!(Text(form, "lblStatus") is var s && s.EndsWith("分析中...") && int.Parse(s.Split(' ')[0]) >= 3) && DateTime.Now < deadline)
+                await Task.Delay(5);
             form.btnCancel_Click(null, EventArgs.Empty);
             await analysis;
 

@@ -110,7 +110,7 @@ namespace edax_analyzer
                 .Where(m => m[0] >= 'a' && m[0] <= 'h' && m[1] >= '1' && m[1] <= '8').ToList();
             for (int k = 0; k <= Math.Min(result.MoveCount, 59); k++)
             {
-                var ps = new PositionState { MoveCount = k, BlackToMove = k % 2 == 0 };
+                var ps = new PositionState { MoveCount = k, BlackToMove = result.BlackToMove[k] };
                 for (int y = 0; y < 8; y++)
                     for (int x = 0; x < 8; x++)
                         ps.Board[y * 8 + x] = (byte)result.Cells[x, y, k];

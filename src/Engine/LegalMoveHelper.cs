@@ -46,6 +46,7 @@ namespace edax_analyzer.Engine
                 int msa = 0;
                 // 1. 初期局面をまず保存（0手目）
                 CopyBoard(board, result.Cells, msa);
+                result.BlackToMove[msa] = true;
 
                 // 2. 棋譜から手のリストを作る（"a1" の形に変換）
                 List<string> moves = new List<string>();
@@ -101,6 +102,9 @@ namespace edax_analyzer.Engine
                     fullHistory.Add(mv);
 
                     turn = (turn == 1 ? 2 : 1);
+                    // 打てなければパス: the same side moves again.
+                    if (!MoveGenerator.HasAnyLegalMove(new Board(BitBoardUtils.CellsToBitboard(board, 1), BitBoardUtils.CellsToBitboard(board, 2), turn == 1)))
+                        turn = (turn == 1 ? 2 : 1);
                     msa++;
                     // Slots run 0..59; after the 60th move the loop ends without storing the
                     // resulting board.
@@ -109,6 +113,7 @@ namespace edax_analyzer.Engine
                     // Slot msa now holds the board after move msa, which is the position before
                     // move msa+1.
                     CopyBoard(board, result.Cells, msa);
+                    result.BlackToMove[msa] = turn == 1;
                 }
 
                 result.MoveCount = msa;
@@ -277,7 +282,7 @@ namespace edax_analyzer.Engine
                         if (moveIdx >= 0)
                         {
                             // The second token is the score; non-numeric text throws, and the
-                            // outer catch ends this position with the rows collected so far.
+                            // exception ends the analysis.
                             int score = int.Parse(tokens[1]); // score部分を取得
                             var pv = tokens.Skip(moveIdx).Select(s => s.ToLower()).ToList();
 
@@ -367,7 +372,6 @@ namespace edax_analyzer.Engine
                 p.WaitForExit();
 
             }
-            catch { }
             finally
             {
                 CurrentEdax = null;

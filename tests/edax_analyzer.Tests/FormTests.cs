@@ -111,6 +111,18 @@ namespace edax_analyzer.Tests
 
             ((TrackBar)Find(form, "trackBarPly")).Value = 1;
             Assert.Equal(form.game.Positions[1].Moves.Count, ((ListBox)Find(form, "listCandidates")).Items.Count);
+
+            // Black has no move before d6: white plays it, then black d7.
+            Find(form, "txtKifu").Text = "e6f6g6g7d3h6h8f8d6d7";
+            await form.AnalyzeAsync();
+            var last = form.engine.BoardHistory[10].Board;
+            Assert.False(form.engine.BoardHistory[8].Board.BlackToMove);
+            Assert.Equal((1, 1, false), (last.GetCell(3, 6), last.GetCell(3, 5), last.BlackToMove));
+
+            // A missing engine is reported, not shown as an analysed game.
+            Find(form, "txtEdaxPath").Text = Edax + ".missing";
+            await form.AnalyzeAsync();
+            Assert.DoesNotContain("分析しました", Text(form, "lblStatus"));
         }
 
         [Fact]

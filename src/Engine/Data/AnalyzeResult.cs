@@ -11,6 +11,10 @@ namespace edax_analyzer.Engine.Data
         /// 999 marks no score.
         /// </summary>
         public System.Int16[,,] Cells2 = new System.Int16[8, 8, 60];
+        /// <summary>
+        /// Side to move at each ply; after a pass the same side moves again.
+        /// </summary>
+        public bool[] BlackToMove = new bool[60];
         public System.Collections.Generic.List<System.Collections.Generic.List<CandidateMove>> Candidates = new System.Collections.Generic.List<System.Collections.Generic.List<CandidateMove>>();
     }
 }

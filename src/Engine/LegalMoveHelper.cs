@@ -34,7 +34,7 @@ namespace edax_analyzer.Engine
                 for (int y = 0; y < 8; y++)
                     for (int x = 0; x < 8; x++)
                         for (int ms = 0; ms < 60; ms++)
-                            result.Cells2[x, y, ms] = 999;
+                            result.Scores[x, y, ms] = 999;
                 // 初期局面
                 int[,] board = new int[8, 8];
                 // Indexed [x, y]: black on (4,3) and (3,4), white on (3,3) and (4,4).
@@ -43,10 +43,10 @@ namespace edax_analyzer.Engine
 
                 int turn = 1; // 黒先手
 
-                int msa = 0;
+                int ply = 0;
                 // 1. 初期局面をまず保存（0手目）
-                CopyBoard(board, result.Cells, msa);
-                result.BlackToMove[msa] = true;
+                CopyBoard(board, result.Cells, ply);
+                result.BlackToMove[ply] = true;
 
                 // 2. 棋譜から手のリストを作る（"a1" の形に変換）
                 List<string> moves = new List<string>();
@@ -56,12 +56,12 @@ namespace edax_analyzer.Engine
                 {
                     if (AnalyzeCancel) break;
 
-                    string me = kifu.Substring(i, 2).ToLower();
+                    string mv = kifu.Substring(i, 2).ToLower();
                     // 有効な手かどうか検証
-                    if (me[0] >= 'a' && me[0] <= 'h' &&
-                        me[1] >= '1' && me[1] <= '8')
+                    if (mv[0] >= 'a' && mv[0] <= 'h' &&
+                        mv[1] >= '1' && mv[1] <= '8')
                     {
-                        moves.Add(me);
+                        moves.Add(mv);
                     }
                 }
 
@@ -79,11 +79,11 @@ namespace edax_analyzer.Engine
                     string moveToPlay = mv.ToLower();
 
                     // ★評価対象局面（現在の手順＋候補手）
-                    progress?.Report($"{msa} 手目を分析中...");
+                    progress?.Report($"{ply} 手目を分析中...");
                     // Evaluates the position before mv; fullHistory holds only the moves already
                     // applied, which the engine replays.
                     var evalMoves = EvaluatePosition(fullHistory, turn, board, moveToPlay, edaxLevel, edaxExePath);
-                    // One list per evaluated ply, so Candidates[k] matches Cells2[.., .., k].
+                    // One list per evaluated ply, so Candidates[k] matches Scores[.., .., k].
                     result.Candidates.Add(evalMoves.Select(e => new CandidateMove
                     {
                         X = e.X,
@@ -93,7 +93,7 @@ namespace edax_analyzer.Engine
                     }).ToList());
                     foreach (var it in evalMoves)
                     {
-                        result.Cells2[it.X, it.Y, msa] = it.Score;
+                        result.Scores[it.X, it.Y, ply] = it.Score;
                     }
                     // =========================
                     // ★手を適用（Edax の反転ルール）
@@ -105,18 +105,18 @@ namespace edax_analyzer.Engine
                     // 打てなければパス: the same side moves again.
                     if (!MoveGenerator.HasAnyLegalMove(new Board(BitBoardUtils.CellsToBitboard(board, 1), BitBoardUtils.CellsToBitboard(board, 2), turn == 1)))
                         turn = (turn == 1 ? 2 : 1);
-                    msa++;
+                    ply++;
                     // Slots run 0..59; after the 60th move the loop ends without storing the
                     // resulting board.
-                    if (msa >= 60) break;
+                    if (ply >= 60) break;
 
-                    // Slot msa now holds the board after move msa, which is the position before
-                    // move msa+1.
-                    CopyBoard(board, result.Cells, msa);
-                    result.BlackToMove[msa] = turn == 1;
+                    // Slot ply now holds the board after move ply, which is the position before
+                    // move ply+1.
+                    CopyBoard(board, result.Cells, ply);
+                    result.BlackToMove[ply] = turn == 1;
                 }
 
-                result.MoveCount = msa;
+                result.MoveCount = ply;
                 return result;
             });
         }
@@ -307,7 +307,7 @@ namespace edax_analyzer.Engine
 
                     // Stays 999 when no score line appears before the board display or the end of
                     // output.
-                    int score2 = 999;
+                    int playedScore = 999;
                     bool afterHeader = false;
 
                     while ((line = output.ReadLine()) != null)
@@ -341,7 +341,7 @@ namespace edax_analyzer.Engine
                             var m = Regex.Match(line, @"([a-h][1-8])\s+([+-]?\d+)", RegexOptions.IgnoreCase);
                             if (m.Success)
                             {
-                                score2 = int.Parse(m.Groups[2].Value);
+                                playedScore = int.Parse(m.Groups[2].Value);
                                 break; // ★欲しかった値が取れた
                             }
 
@@ -362,7 +362,7 @@ namespace edax_analyzer.Engine
                     {
                         X = (byte)x,
                         Y = (byte)y,
-                        Score = (short)score2
+                        Score = (short)playedScore
                     });
                 }
 

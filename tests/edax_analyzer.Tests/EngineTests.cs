@@ -73,7 +73,7 @@ namespace edax_analyzer.Tests
             var c4 = result.Candidates[4].Single(c => c.X == 2 && c.Y == 3);
             Assert.Empty(c4.PV);
             Assert.NotEqual(999, c4.Score);
-            Assert.Equal(c4.Score, result.Cells2[2, 3, 4]);
+            Assert.Equal(c4.Score, result.Scores[2, 3, 4]);
         }
     }
 }

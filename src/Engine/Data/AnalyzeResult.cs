@@ -10,7 +10,7 @@ namespace edax_analyzer.Engine.Data
         /// <summary>
         /// 999 marks no score.
         /// </summary>
-        public System.Int16[,,] Cells2 = new System.Int16[8, 8, 60];
+        public System.Int16[,,] Scores = new System.Int16[8, 8, 60];
         /// <summary>
         /// Side to move at each ply; after a pass the same side moves again.
         /// </summary>

@@ -76,13 +76,11 @@ namespace edax_analyzer.Engine
                     int bx = mv[0] - 'a';   // X
                     int by = mv[1] - '1';  // Y
 
-                    string moveToPlay = mv.ToLower();
-
                     // ★評価対象局面（現在の手順＋候補手）
                     progress?.Report($"{ply} 手目を分析中...");
                     // Evaluates the position before mv; fullHistory holds only the moves already
                     // applied, which the engine replays.
-                    var evalMoves = EvaluatePosition(fullHistory, turn, board, moveToPlay, edaxLevel, edaxExePath);
+                    var evalMoves = EvaluatePosition(fullHistory, turn, board, mv, edaxLevel, edaxExePath);
                     // One list per evaluated ply, so Candidates[k] matches Scores[.., .., k].
                     result.Candidates.Add(evalMoves.Select(e => new CandidateMove
                     {
@@ -299,7 +297,7 @@ namespace edax_analyzer.Engine
                 // ★② play 実際の一手 → analyze を取得
                 // =========================
                 if (!string.IsNullOrWhiteSpace(actualMove) &&
-                    !evalMoves.Any(r => $"{(char)('a' + r.X)}{(char)('1' + r.Y)}".ToLower() == actualMove))
+                    !evalMoves.Any(r => $"{(char)('a' + r.X)}{(char)('1' + r.Y)}" == actualMove))
                 {
                     input.WriteLine("play " + actualMove);
                     input.WriteLine("analyze");

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace edax_analyzer.Engine.Data
 {
     public class AnalyzeResult
@@ -10,11 +12,11 @@ namespace edax_analyzer.Engine.Data
         /// <summary>
         /// 999 marks no score.
         /// </summary>
-        public System.Int16[,,] Scores = new System.Int16[8, 8, 60];
+        public short[,,] Scores = new short[8, 8, 60];
         /// <summary>
         /// Side to move at each ply; after a pass the same side moves again.
         /// </summary>
         public bool[] BlackToMove = new bool[60];
-        public System.Collections.Generic.List<System.Collections.Generic.List<CandidateMove>> Candidates = new System.Collections.Generic.List<System.Collections.Generic.List<CandidateMove>>();
+        public List<List<CandidateMove>> Candidates = new List<List<CandidateMove>>();
     }
 }

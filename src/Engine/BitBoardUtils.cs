@@ -21,7 +21,7 @@ namespace edax_analyzer.Engine
         }
 
         /// <summary>
-        /// (x, y) → 0?63 のビット番号
+        /// (x, y) → 0〜63 のビット番号
         /// </summary>
         public static ulong XYToBit(int x, int y)
         {
@@ -31,7 +31,7 @@ namespace edax_analyzer.Engine
         }
 
         /// <summary>
-        /// bit(0?63) → (x, y) を復元
+        /// bit(0〜63) → (x, y) を復元
         /// </summary>
         public static void BitToXY(int bit, out int x, out int y)
         {

@@ -261,7 +261,7 @@ namespace edax_analyzer.Engine
 
                         var tokens = Regex.Split(line.Trim(), @"\s+");
 
-                        // 座標トークン(a1?h8)を探す
+                        // 座標トークン(a1〜h8)を探す
                         string move = "";
                         int moveIdx = -1;
 

@@ -9,7 +9,7 @@ namespace edax_analyzer.UIboardChanger
     public static class BoardToUi
     {
         /// <summary>
-        /// ビットインデックス (0?63) から (x, y) を取得
+        /// ビットインデックス (0〜63) から (x, y) を取得
         /// </summary>
         public static void FromBitIndex(int bitIndex, out int x, out int y)
         {
